@@ -13,7 +13,6 @@ public static class Program
 {
     private static readonly List<GameObject> built = new List<GameObject>();
     private static GameObject screen;
-    private static Toggle toggle;
     private static Character player;
     private static ItemFinish finish;
     public static AlvoliaDestroyEffect effect;
@@ -66,8 +65,7 @@ public static class Program
         {
             Make("AdManager").AddComponent<AdManager>();
             Make("Music").AddComponent<ObjectDontDestroy>();
-            toggle = screen.AddComponent<Toggle>();
-            screen.AddComponent<SplashScreen>().btnSound = toggle;
+            screen.AddComponent<SplashScreen>().btnSound = screen.AddComponent<Toggle>();
         }
         else if (scene == "LevelScreen")
         {
@@ -131,7 +129,7 @@ public static class Program
                 SplashScreen.Instance.TouchStartGame();
                 break;
             case "SplashScreen sound":
-                toggle.isOn = !toggle.isOn;
+                SplashScreen.Instance.btnSound.isOn = !SplashScreen.Instance.btnSound.isOn;
                 SplashScreen.Instance.TouchSound();
                 break;
             case "LevelScreen level":
@@ -191,7 +189,7 @@ public static class Program
         string scene = SceneManager.GetActiveScene().name;
         if (scene == "SplashScreen")
         {
-            Console.WriteLine("[SplashScreen] sound toggle " + OnOff(toggle.isOn) + ", saved sound " + OnOff(Config.getSound()));
+            Console.WriteLine("[SplashScreen] sound toggle " + OnOff(SplashScreen.Instance.btnSound.isOn) + ", saved sound " + OnOff(Config.getSound()));
         }
         else if (scene == "LevelScreen")
         {
