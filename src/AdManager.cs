@@ -18,6 +18,7 @@ public class AdManager : MonoBehaviour {
     private const string MY_INTERSTISIALS_AD_UNIT_ID_Android = "YOUR_ANDROID_INTERSTITIAL_AD_UNIT_ID";
     private const string MY_BANNERS_AD_UNIT_ID_IOS = "YOUR_IOS_BANNER_AD_UNIT_ID";
     private const string MY_INTERSTISIALS_AD_UNIT_ID_IOS = "YOUR_IOS_INTERSTITIAL_AD_UNIT_ID";
+    private const string MY_APP_ID_Android = "YOUR_ANDROID_APP_ID";
     #endregion
 
    
@@ -42,7 +43,7 @@ public class AdManager : MonoBehaviour {
     // Use this for initialization
     void Start () {
         #if UNITY_ANDROID
-                string appId = MY_BANNERS_AD_UNIT_ID_Android;
+                string appId = MY_APP_ID_Android;
         #elif UNITY_IPHONE
                 string appId = "unexpected_platform";
         #else
@@ -118,7 +119,7 @@ public class AdManager : MonoBehaviour {
                 string adUnitId = MY_BANNERS_AD_UNIT_ID_Android;
 
         #elif UNITY_IPHONE
-            string adUnitId = "unexpected_platform";
+            string adUnitId = MY_BANNERS_AD_UNIT_ID_IOS;
         #else
             string adUnitId = "unexpected_platform";
         #endif
@@ -144,7 +145,7 @@ public class AdManager : MonoBehaviour {
         #if UNITY_ANDROID
             string adUnitId = MY_INTERSTISIALS_AD_UNIT_ID_Android;
         #elif UNITY_IPHONE
-             string adUnitId = "unexpected_platform";
+             string adUnitId = MY_INTERSTISIALS_AD_UNIT_ID_IOS;
         #else
              string adUnitId = "unexpected_platform";
         #endif
@@ -210,8 +211,16 @@ public class AdManager : MonoBehaviour {
         countVideo++;
     }
 
-    void Destroy()
+    void OnDestroy()
     {
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+        }
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
     }
 
 }

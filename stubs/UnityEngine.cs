@@ -17,13 +17,15 @@ namespace UnityEngine
         internal bool kept;
 
         /// <summary>
-        /// A destroyed GameObject leaves the scene, and it and its scripts compare equal to null.
+        /// A destroyed GameObject's scripts get OnDestroy; it leaves the scene, and it and its scripts
+        /// compare equal to null.
         /// </summary>
         public static void Destroy(Object obj)
         {
             obj.destroyed = true;
             if (obj is GameObject gameObject)
             {
+                gameObject.SendMessage("OnDestroy");
                 SceneManager.objects.Remove(gameObject);
                 foreach (Component component in gameObject.components)
                 {

@@ -124,7 +124,7 @@ public class GameTests
     [Fact]
     public void AdManager_StartReachesAndroidClient_AndLoadsTopSmartBanner()
     {
-        Assert.Contains("com.google.android.gms.ads.MobileAds.initialize(com.unity3d.player.UnityPlayer.currentActivity, YOUR_ANDROID_BANNER_AD_UNIT_ID)", log.ToString());
+        Assert.Contains("com.google.android.gms.ads.MobileAds.initialize(com.unity3d.player.UnityPlayer.currentActivity, YOUR_ANDROID_APP_ID)", log.ToString());
         Assert.Contains("Banner YOUR_ANDROID_BANNER_AD_UNIT_ID loaded: SmartBanner at Top", log.ToString());
     }
 
